@@ -1,0 +1,20 @@
+using System;
+using UnityScript.Lang;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+[Serializable]
+[AddComponentMenu("RenvaRen/Scripts/Destroy Timer Script")]
+public class DestroyTimer : MonoBehaviour
+{
+    public float destroyAfter = 7;
+    float timer;
+    public void Update()
+    {
+        timer += Time.deltaTime;
+        // The object is destroyed once timer reaches destroyAfter. A value of zero or less
+        // destroys it on the first frame.
+        if (!(destroyAfter > timer))
+            Destroy(gameObject);
+    }
+}

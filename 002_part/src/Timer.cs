@@ -1,0 +1,53 @@
+using System;
+using UnityEngine.UI;
+
+[Serializable]
+public class Timer : UnityEngine.MonoBehaviour
+{
+	[NonSerialized]
+	public static bool starttime;
+
+	public float timerended = 120;
+	public Text timeshow;
+
+	public UnityEngine.GUIStyle style;
+	public UnityEngine.Font font;
+
+	[NonSerialized]
+	public static bool stop = true;
+
+	public virtual void Update()
+	{
+		var running = true;
+		if (starttime == running)
+		{
+			timerended -= global::UnityEngine.Time.deltaTime;
+		}
+
+		if (!(timerended > 0))
+		{
+			stop = false;
+			// Reset to 1 so the next frame sees positive time again and sets stop back to true;
+			// stop is false only on the expiry frame.
+			timerended = 1;
+			starttime = false;
+		}
+		else
+		{
+			stop = true;
+		}
+
+		if (!collision.hide)
+		{
+			// The "0" format rounds, so 119.6 shows as "120".
+			timeshow.text = global::Boo.Lang.Runtime.RuntimeServices.op_Addition("Time: ", timerended.ToString("0"));
+		}
+	}
+	public virtual void Start()
+	{
+		style.normal.textColor = global::UnityEngine.Color.red;
+		style.fontSize = 80;
+		style.fontStyle = global::UnityEngine.FontStyle.BoldAndItalic;
+	}
+	public Timer() { }
+}
