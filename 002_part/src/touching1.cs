@@ -48,7 +48,7 @@ move=transform.root.gameObject.GetComponent("WheelScript") as WheelScript;
 		/////////////
 	
 	public void brake (){
-		handbreak=false;
+		handbreak=true;
 		
 	}
  	

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class slider : MonoBehaviour {
+
+	public static int rev;
+}
