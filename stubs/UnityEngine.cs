@@ -45,7 +45,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
     }
 
     public class Transform : Component
