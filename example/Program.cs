@@ -68,16 +68,16 @@ public static class Program
                 moved.transform.position = new Vector3(place[0], place[1], place[2]);
                 break;
             case "hit":
-            case "touch":
                 var other = GameObject.Find(rest);
                 if (other == null)
                     return "No object " + rest;
-                if (words[0] == "hit")
-                    PlayerLoop.Send("OnCollisionEnter", BindingFlags.Public | BindingFlags.NonPublic, new Collision { gameObject = other });
-                else if (other.GetComponent<Collider>() == null)
-                    return rest + " is no trigger";
-                else
-                    PlayerLoop.Send("OnTriggerStay", BindingFlags.Public | BindingFlags.NonPublic, other.GetComponent<Collider>());
+                PlayerLoop.Send("OnCollisionEnter", PlayerLoop.Messages, new Collision { gameObject = other });
+                break;
+            case "touch":
+                var trigger = GameObject.Find(rest)?.GetComponent<Collider>();
+                if (trigger == null)
+                    return "No trigger " + rest;
+                PlayerLoop.Send("OnTriggerStay", PlayerLoop.Messages, trigger);
                 break;
             case "load":
                 if (!Regex.IsMatch(rest, "^(main menu|select car|help menu|World1|level complete)$") && !Regex.IsMatch(rest, Level))

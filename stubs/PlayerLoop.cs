@@ -17,7 +17,8 @@ namespace UnityEngine
             public float wait;
         }
 
-        const BindingFlags Messages = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        /// <summary>Unity sends its messages to private methods too.</summary>
+        public const BindingFlags Messages = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>The objects of the loaded scene.</summary>
         public static List<GameObject> objects = new List<GameObject>();
@@ -40,22 +41,17 @@ namespace UnityEngine
         /// </summary>
         public static int Send(string message, BindingFlags flags, params object[] args)
         {
-            var count = 0;
-            foreach (var behaviour in Behaviours())
-            {
-                var method = behaviour.GetType().GetMethod(message, flags | BindingFlags.Instance);
-                if (method == null || method.GetParameters().Length != args.Length)
-                    continue;
-                count++;
-                if (method.Invoke(behaviour, args) is IEnumerator steps)
-                    behaviour.StartCoroutine(steps);
-            }
-            return count;
+            return Behaviours().Count(behaviour => Send(behaviour, message, flags, args));
         }
 
-        static void Call(MonoBehaviour behaviour, string message)
+        static bool Send(MonoBehaviour behaviour, string message, BindingFlags flags, params object[] args)
         {
-            behaviour.GetType().GetMethod(message, Messages, Type.EmptyTypes)?.Invoke(behaviour, null);
+            var method = behaviour.GetType().GetMethod(message, flags | BindingFlags.Instance);
+            if (method == null || method.GetParameters().Length != args.Length)
+                return false;
+            if (method.Invoke(behaviour, args) is IEnumerator steps)
+                behaviour.StartCoroutine(steps);
+            return true;
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
@@ -85,11 +81,10 @@ namespace UnityEngine
             foreach (var behaviour in Behaviours().Where(b => !b.started))
             {
                 behaviour.started = true;
-                Call(behaviour, "Main");
-                Call(behaviour, "Start");
+                Send(behaviour, "Main", Messages);
+                Send(behaviour, "Start", Messages);
             }
-            foreach (var behaviour in Behaviours())
-                Call(behaviour, "Update");
+            Send("Update", Messages);
             foreach (var routine in routines.ToList())
             {
                 if (!objects.Contains(routine.owner.gameObject))
@@ -98,8 +93,7 @@ namespace UnityEngine
                     Next(routine);
             }
             GUI.labels.Clear();
-            foreach (var behaviour in Behaviours())
-                Call(behaviour, "OnGUI");
+            Send("OnGUI", Messages);
             Input.down.Clear();
             if (Application.pending == null)
                 return false;

@@ -45,12 +45,13 @@ public class MenuTests : Player
     public void EscapeOpensTheQuitDialogThatNoAndMainClose()
     {
         var views = Play("key escape", "click No", "key escape", "click main");
+        var dialog = new[] { "quitpanel", "hidebutton", "hidearrow" };
         foreach (var i in new[] { 1, 3 })
         {
-            Assert.Equal(new[] { "quitpanel" }, new[] { "quitpanel", "hidebutton", "hidearrow" }.Intersect(Active(views[i])));
+            Assert.Equal(new[] { "quitpanel" }, dialog.Intersect(Active(views[i])));
             Assert.Equal("0", Line(views[i], "timeScale"));
         }
-        Assert.Equal(new[] { "hidebutton", "hidearrow" }, new[] { "quitpanel", "hidebutton", "hidearrow" }.Intersect(Active(views[2])));
+        Assert.Equal(new[] { "hidebutton", "hidearrow" }, dialog.Intersect(Active(views[2])));
         Assert.Equal("1", Line(views[2], "timeScale"));
         Assert.Equal("1", Line(views[4], "timeScale"));
     }
