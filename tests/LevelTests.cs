@@ -50,16 +50,18 @@ public class LevelTests : Player
     }
 
     [Theory]
-    [InlineData("click pause", "pausepanel")]
-    [InlineData("hit Cube", "crashpanel")]
-    [InlineData("wait 121", "timeoverpanel")]
-    [InlineData("wait 0.1", "crashed")]
-    public void CancelQuitBringsBackWhatWasOpen(string before, string back)
+    [InlineData("click pause", "pausepanel", "0", "False")]
+    [InlineData("hit Cube", "crashpanel", "0", "False")]
+    [InlineData("wait 121", "timeoverpanel", "1", "True")]
+    [InlineData("wait 0.1", "crashed", "1", "True")]
+    public void CancelQuitBringsBackWhatWasOpen(string before, string back, string timeScale, string music)
     {
         var views = Play("load Level1.2", "click speedup", before, "key escape", "click CancelQuit");
         Assert.Equal(new[] { "quitpanel" }, Panels.Intersect(Active(views[4])));
         Assert.Equal("0", Line(views[4], "timeScale"));
         Assert.Equal(new[] { back }, Panels.Intersect(Active(views[5])));
+        Assert.Equal(timeScale, Line(views[5], "timeScale"));
+        Assert.Equal(music, Line(views[5], "music playing"));
     }
 
     [Fact]

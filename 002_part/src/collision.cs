@@ -376,11 +376,13 @@ public class collision : MonoBehaviour {
 		quitpanel.SetActive(false);
 	
 		// Brings back whichever panel was open before the quit prompt, in the order pause, crash,
-		// time-over. With none open, play view returns.
+		// time-over; pause and crash stay frozen and silent. With none open, play view returns.
 		if (isPaused==TRUE){
 			hide=true;
 		crashed.SetActive (false);
 		pausepanel.SetActive(true);
+		audio.Stop();
+		Time.timeScale=0;
 			
 		}
 		else if (isCrashed==TRUE)
@@ -388,6 +390,8 @@ public class collision : MonoBehaviour {
 				hide=true;
 		crashed.SetActive (false);
 	crashpanel.SetActive(true);
+		audio.Stop();
+		Time.timeScale=0;
 		}
 		
 		else if (isTimeOver==TRUE)
