@@ -38,9 +38,7 @@ public class PlayScript1 : MonoBehaviour
         // When no car has been saved, none of the colour checks match and the final else shows
         // yellow.
         selected_car = PlayerPrefs.GetString("Car");
-        // selected_car is typed object, so Boo's EqualityOperator compares it with each name by
-        // value.
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(selected_car, "yellow"))
+        if (Equals(selected_car, "yellow"))
         {
             YellowCarObject.SetActive(true);
             BlackCarObject.SetActive(false);
@@ -49,7 +47,7 @@ public class PlayScript1 : MonoBehaviour
         }
         else
         {
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(selected_car, "red"))
+            if (Equals(selected_car, "red"))
             {
                 YellowCarObject.SetActive(false);
                 BlackCarObject.SetActive(false);
@@ -58,7 +56,7 @@ public class PlayScript1 : MonoBehaviour
             }
             else
             {
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(selected_car, "black"))
+                if (Equals(selected_car, "black"))
                 {
                     YellowCarObject.SetActive(false);
                     BlackCarObject.SetActive(true);
@@ -67,7 +65,7 @@ public class PlayScript1 : MonoBehaviour
                 }
                 else
                 {
-                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(selected_car, "white"))
+                    if (Equals(selected_car, "white"))
                     {
                         YellowCarObject.SetActive(false);
                         BlackCarObject.SetActive(false);
@@ -95,7 +93,7 @@ public class PlayScript1 : MonoBehaviour
             AudioListener.pause = true;
         // This repeats the Start logic on every frame. The select buttons only change
         // selected_car, and this is what swaps the visible car.
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(selected_car, "yellow"))
+        if (Equals(selected_car, "yellow"))
         {
             YellowCarObject.SetActive(true);
             BlackCarObject.SetActive(false);
@@ -104,7 +102,7 @@ public class PlayScript1 : MonoBehaviour
         }
         else
         {
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(selected_car, "red"))
+            if (Equals(selected_car, "red"))
             {
                 YellowCarObject.SetActive(false);
                 BlackCarObject.SetActive(false);
@@ -113,7 +111,7 @@ public class PlayScript1 : MonoBehaviour
             }
             else
             {
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(selected_car, "black"))
+                if (Equals(selected_car, "black"))
                 {
                     YellowCarObject.SetActive(false);
                     BlackCarObject.SetActive(true);
@@ -122,7 +120,7 @@ public class PlayScript1 : MonoBehaviour
                 }
                 else
                 {
-                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(selected_car, "white"))
+                    if (Equals(selected_car, "white"))
                     {
                         YellowCarObject.SetActive(false);
                         BlackCarObject.SetActive(false);

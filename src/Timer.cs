@@ -40,7 +40,7 @@ public class Timer : UnityEngine.MonoBehaviour
 		if (!collision.hide)
 		{
 			// The "0" format rounds, so 119.6 shows as "120".
-			timeshow.text = global::Boo.Lang.Runtime.RuntimeServices.op_Addition("Time: ", timerended.ToString("0"));
+			timeshow.text = "Time: " + timerended.ToString("0");
 		}
 	}
 	public virtual void Start()
