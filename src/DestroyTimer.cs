@@ -1,8 +1,5 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 [Serializable]
 [AddComponentMenu("RenvaRen/Scripts/Destroy Timer Script")]
 public class DestroyTimer : MonoBehaviour

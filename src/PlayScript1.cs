@@ -1,9 +1,6 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
 using UnityEngine.Serialization;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 /// <summary>
 /// Menu controller for the car choice: shows the saved car, stores a new pick and handles the
 /// Escape quit dialog and scene buttons.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine.UI;
 
 /// <summary>
 /// Runs one parking level. It shows the chosen car with its canvas and pad, puts up the pause,

@@ -235,7 +235,3 @@ namespace UnityEngine.UI
         public string text;
     }
 }
-
-namespace UnityEngine.EventSystems
-{
-}
