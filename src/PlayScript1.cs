@@ -84,9 +84,8 @@ public class PlayScript1 : MonoBehaviour
     }
     public void Update()
     {
-        bool a = true;
         // Audio is paused on every frame while soundmute.checkaudio is true.
-        if (soundmute.checkaudio == a)
+        if (soundmute.checkaudio == true)
             AudioListener.pause = true;
         // This repeats the Start logic on every frame. The select buttons only change
         // selected_car, and this is what swaps the visible car.

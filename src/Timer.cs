@@ -18,8 +18,7 @@ public class Timer : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		var running = true;
-		if (starttime == running)
+		if (starttime == true)
 		{
 			timerended -= global::UnityEngine.Time.deltaTime;
 		}

@@ -60,7 +60,6 @@ public class collision : MonoBehaviour {
 
 	public void  Start (){
 	
-	bool TRUE=true;
 		
 		//////////////////////////////////////////////////
 		PlayerPrefs.SetInt("HB",1);
@@ -71,7 +70,7 @@ public class collision : MonoBehaviour {
 		{
 		audio.Play();
 		}
-		if (soundmute.checkaudio==TRUE){
+		if (soundmute.checkaudio==true){
 			
 			AudioListener.pause = true;
 		
@@ -189,11 +188,10 @@ public class collision : MonoBehaviour {
 	
 	public void  Update (){
 	
-		bool TRUE=true;
 		
 		
 	// Checked every frame, so muting during play silences the level at once.
-	if(soundmute.checkaudio==TRUE)
+	if(soundmute.checkaudio==true)
 		{
 			audio.Stop();
 			AudioListener.pause = true;
@@ -203,7 +201,7 @@ public class collision : MonoBehaviour {
 		/////////////////////////keyboass ESC/////////////////
 			if(Input.GetKeyDown(KeyCode.Escape))
 						{
-						if (soundmute.checkaudio==TRUE)
+						if (soundmute.checkaudio==true)
 			{
 			    audio.Stop();
 			    
@@ -224,9 +222,9 @@ public class collision : MonoBehaviour {
 						
 		//////////outoftime////////
 		 if (Timer.stop==false) {
-		if(tstop==TRUE)
+		if(tstop==true)
 						{
-				       if (soundmute.checkaudio==TRUE)
+				       if (soundmute.checkaudio==true)
 			{
 			    audio.Stop();
 			    
@@ -365,7 +363,6 @@ public class collision : MonoBehaviour {
 	////////////no/////////
 	
 	public void CancelQuit (){
-		bool TRUE=true;
 		PlayerPrefs.SetInt("HB",1);
 		if (soundmute.checkaudio==false)
 			{
@@ -376,7 +373,7 @@ public class collision : MonoBehaviour {
 	
 		// Brings back whichever panel was open before the quit prompt, in the order pause, crash,
 		// time-over; pause and crash stay frozen and silent. With none open, play view returns.
-		if (isPaused==TRUE){
+		if (isPaused==true){
 			hide=true;
 		crashed.SetActive (false);
 		pausepanel.SetActive(true);
@@ -384,7 +381,7 @@ public class collision : MonoBehaviour {
 		Time.timeScale=0;
 			
 		}
-		else if (isCrashed==TRUE)
+		else if (isCrashed==true)
 		{
 				hide=true;
 		crashed.SetActive (false);
@@ -393,7 +390,7 @@ public class collision : MonoBehaviour {
 		Time.timeScale=0;
 		}
 		
-		else if (isTimeOver==TRUE)
+		else if (isTimeOver==true)
 		{
 			hide=true;
 		crashed.SetActive (false);
@@ -457,9 +454,8 @@ public class collision : MonoBehaviour {
    ///////////////cameraposition///////////
    
    public IEnumerator parked(){
-   	bool TRUE=true;
 	yield return new WaitForSeconds(2);
-	    if (ParkingZone.DistanceToTarget<4 && FourthTargetDistance.FourthDistance<5 && ParkingZone.isParked==TRUE)
+	    if (ParkingZone.DistanceToTarget<4 && FourthTargetDistance.FourthDistance<5 && ParkingZone.isParked==true)
 		{
 			// The load happens after this frame, so the unlock below still runs.
 			Application.LoadLevel("level complete");
@@ -533,7 +529,6 @@ public class collision : MonoBehaviour {
 	
 	}
 public void OnGUI(){
-	bool TRUE = true;
 		if (hide==false)
 		{
 			// These thresholds are looser than the 1.1 units ParkingZone requires, so the prompt
@@ -542,13 +537,13 @@ public void OnGUI(){
 	GUI.Label (new Rect(370,200,500,500), "<color=red><size=40>Near To Park </size></color>");
 		
 		}
-		if ( ParkingZone.DistanceToTarget <4 && FourthTargetDistance.FourthDistance<5 && ParkingZone.isParked==TRUE )
+		if ( ParkingZone.DistanceToTarget <4 && FourthTargetDistance.FourthDistance<5 && ParkingZone.isParked==true )
 		{
 			GUI.Label (new Rect(390,200,500,500), "<color=green><size=70>Park</size></color>");
 		StartCoroutine(parked());
 		}
 		
-		if(displayLabel==TRUE && ParkingZone.DistanceToTarget <4 && FourthTargetDistance.FourthDistance<5 && ParkingZone.isParked==TRUE){
+		if(displayLabel==true && ParkingZone.DistanceToTarget <4 && FourthTargetDistance.FourthDistance<5 && ParkingZone.isParked==true){
 			GUI.Label(new Rect(370,200,500,500), "<color=green><size=60> </size></color>");
 			StartCoroutine(parked());
 		}
