@@ -8,14 +8,11 @@ using UnityEngine.Serialization;
 [Serializable]
 public class PlayScript1 : MonoBehaviour
 {
-    [NonSerialized]
     public static float levels;
-    [NonSerialized]
     public static float level;
     public GameObject hidebutton;
     public GameObject loading1;
     public GameObject quitpanel;
-    [NonSerialized]
     public static int backoption = 1;
     [FormerlySerializedAs("ri")]
     public GameObject RedCarObject;
@@ -25,7 +22,6 @@ public class PlayScript1 : MonoBehaviour
     public GameObject WhiteCarObject;
     [FormerlySerializedAs("bi")]
     public GameObject BlackCarObject;
-    [NonSerialized]
     public static object selected_car;
     public GameObject hidearrow;
     public void Start()
@@ -207,8 +203,5 @@ public class PlayScript1 : MonoBehaviour
     {
         collision.hide = false;
         Application.Quit();
-    }
-    public PlayScript1()
-    {
     }
 }

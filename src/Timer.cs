@@ -1,26 +1,25 @@
 using System;
+using UnityEngine;
 using UnityEngine.UI;
 
 [Serializable]
-public class Timer : UnityEngine.MonoBehaviour
+public class Timer : MonoBehaviour
 {
-	[NonSerialized]
 	public static bool starttime;
 
 	public float timerended = 120;
 	public Text timeshow;
 
-	public UnityEngine.GUIStyle style;
-	public UnityEngine.Font font;
+	public GUIStyle style;
+	public Font font;
 
-	[NonSerialized]
 	public static bool stop = true;
 
 	public virtual void Update()
 	{
 		if (starttime == true)
 		{
-			timerended -= global::UnityEngine.Time.deltaTime;
+			timerended -= Time.deltaTime;
 		}
 
 		if (!(timerended > 0))
@@ -44,9 +43,8 @@ public class Timer : UnityEngine.MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		style.normal.textColor = global::UnityEngine.Color.red;
+		style.normal.textColor = Color.red;
 		style.fontSize = 80;
-		style.fontStyle = global::UnityEngine.FontStyle.BoldAndItalic;
+		style.fontStyle = FontStyle.BoldAndItalic;
 	}
-	public Timer() { }
 }
