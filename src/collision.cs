@@ -93,7 +93,7 @@ public class collision : MonoBehaviour {
 		
 		
 				
-				Timer=transform.root.gameObject.GetComponent("Timer") as Timer;
+				Timer=transform.root.gameObject.GetComponent<Timer>();
 				// Each branch turns on exactly one car, canvas and pad and turns off the other
 				// three. Any unknown selection falls back to yellow. Time.timeScale is global and
 				// outlives scene loads, so it is reset here after a frozen menu.

@@ -7,7 +7,7 @@ public class touching1 : MonoBehaviour {
 	public bool pendingKick;
 		public static bool handbreak;
 	private CarControleScript carScript;
-	private WheelScript move;
+	private WheelScript wheelScript;
 	
     
     /// <summary>
@@ -19,8 +19,8 @@ public class touching1 : MonoBehaviour {
 	public void  Start (){
  	Screen.orientation = ScreenOrientation.LandscapeLeft;
  	
-carScript=transform.root.gameObject.GetComponent("CarControleScript") as CarControleScript;
-move=transform.root.gameObject.GetComponent("WheelScript") as WheelScript;
+carScript=transform.root.gameObject.GetComponent<CarControleScript>();
+wheelScript=transform.root.gameObject.GetComponent<WheelScript>();
 
 	}
 

@@ -35,7 +35,6 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
-        public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
 
         /// <summary>The first active object of the scene with that name, or null.</summary>
         public static GameObject Find(string name) { return PlayerLoop.objects.Find(o => o.name == name && o.activeInHierarchy); }
