@@ -198,7 +198,7 @@ public class collision : MonoBehaviour {
 		
 			}
 		
-		/////////////////////////keyboass ESC/////////////////
+		/////////////////////////keyboard ESC/////////////////
 			if(Input.GetKeyDown(KeyCode.Escape))
 						{
 						if (soundmute.checkaudio==true)
@@ -324,10 +324,7 @@ public class collision : MonoBehaviour {
    public IEnumerator OnCollisionEnter (Collision col) {
    	
        // Only an object named "Cube" counts as a crash.
-       if (
-((col.gameObject.name=="Cube")
-)
-)
+       if (col.gameObject.name=="Cube")
     {
     
     if(soundmute.checkaudio==false)
@@ -444,7 +441,7 @@ public class collision : MonoBehaviour {
     /// </summary>
     public IEnumerator FlashLabel () {
     	while (true) {
-    		displayLabel = true;	//diaplays
+    		displayLabel = true;	//displays
     		yield return new WaitForSeconds(.5f);			//waits
     		displayLabel = false;	//doesn't display
     		yield return new WaitForSeconds(.5f);			//waits
