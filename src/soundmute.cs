@@ -38,13 +38,11 @@ public class soundmute : MonoBehaviour
         }
         else
         {
-            {
-                AudioListener.pause = false;
-                soundON.SetActive(true);
-                checkaudio = false;
-                soundOFf.SetActive(false);
-                print(audio2);
-            }
+            AudioListener.pause = false;
+            soundON.SetActive(true);
+            checkaudio = false;
+            soundOFf.SetActive(false);
+            print(audio2);
 
         }
     }
@@ -67,13 +65,11 @@ public class soundmute : MonoBehaviour
         }
         else
         {
-            {
-                AudioListener.pause = false;
-                soundON.SetActive(true);
-                checkaudio = false;
-                soundOFf.SetActive(false);
-                print(audio2);
-            }
+            AudioListener.pause = false;
+            soundON.SetActive(true);
+            checkaudio = false;
+            soundOFf.SetActive(false);
+            print(audio2);
         }
     }
     public void audiolistenerMUTe()
