@@ -427,7 +427,7 @@ public class collision : MonoBehaviour {
 		hide=false;
 		
 	}
-	////////////////LABLE//////
+	////////////////LABEL//////
 	
 	public void OnTriggerStay (Collider obj) {
 		
